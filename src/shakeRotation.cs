@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class shakeRotation : MonoBehaviour {
+
+	EZCameraShake.CameraShakeInstance shake;
+	public float maxShakeRotation = 1;
+	// Use this for initialization
+	void Start () {
+	}
+	
+	public void doShakeRotation(){
+		// LateUpdate overrides these start values every frame.
+		shake = EZCameraShake.CameraShaker.Instance.StartShake(1f,0f,0f);
+	}
+	
+	public void stopShakeRotation(){
+		// Call only after doShakeRotation, because shake is null until then.
+		shake.StartFadeOut(1f);
+	}
+	
+	void LateUpdate () {
+		if(shake!=null){
+			// Rotation only: position influence is zeroed every frame.
+			shake.RotationInfluence = new Vector3(1.5f,1.5f,0f);
+			shake.Magnitude = 1f;
+			shake.Roughness = 0.2f;
+			shake.PositionInfluence =new Vector3(0f,0f,0f);
+		}
+	}
+}
