@@ -63,8 +63,7 @@ public class CameraControll : MonoBehaviour {
 			if (Input.GetTouch (0).phase == TouchPhase.Moved) {
 				
 				float yRot = Input.GetTouch (0).deltaPosition.x * XSensitivity;
-				// Both axes use XSensitivity, so YSensitivity has no effect here.
-				float xRot = Input.GetTouch(0).deltaPosition.y * XSensitivity;
+				float xRot = Input.GetTouch(0).deltaPosition.y * YSensitivity;
 				
 				// Rotation builds up in tempRotation, which is never clamped itself. The clamp
 				// applies only to what is shown.

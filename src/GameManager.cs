@@ -61,7 +61,7 @@ public class GameManager : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// Read by Update for the second cloth-unlock band; nothing in this class assigns it.
+	/// Nothing in this class assigns or reads it.
 	/// </summary>
 	public static int starscount2 ;
 	///###################################
@@ -336,9 +336,8 @@ public class GameManager : MonoBehaviour {
 						// opens challenge button "2", which is backed by level "102".
 						int lev2Value = i / 2;
 						int prefLev2Value = lev2Value + 100;
-						// Always reads the challenge level from terrain 0, and always writes into
-						// ChallengeButtons, whatever envCounter is.
-						level _level2 = ChallangeParent[0].FindChild (prefLev2Value.ToString()).GetComponent<level>();
+						// Always writes into ChallengeButtons, whatever envCounter is.
+						level _level2 = ChallangeParent[envCounter].FindChild (prefLev2Value.ToString()).GetComponent<level>();
 						startsCount = startsCount + _level2.LevelStars;
 						ChallengeButtons[lev2Value] = ChallengeButtonsParent [envCounter].FindChild (lev2Value.ToString()) ; 
 						ChallengeButtons [lev2Value].FindChild ("LockImage").gameObject.SetActive (false);
@@ -678,9 +677,7 @@ public class GameManager : MonoBehaviour {
 		{
 			pauseMenuTargetScoreStar.sprite = targetStars[1];
 		}
-		// Uses a strict ">" here, while GameOver uses ">=". So the pause star can stay grey at
-		// exactly DontMissRequired misses even though GameOver awards that star.
-		if (CurrentLevel.DontMissRequired > missedArrows) 
+		if (CurrentLevel.DontMissRequired >= missedArrows) 
 		{
 			pauseMenuMinArrowStar.sprite = targetStars[1];
 		}
@@ -751,26 +748,26 @@ public class GameManager : MonoBehaviour {
 	private void Update()
 	{
 		
-		// Checked every frame. Between 80 and 128 stars, cloth values are written as 2; the "!= 2"
-		// check stops it rewriting each frame.
+		// Checked every frame. Between 80 and 128 stars, cloth values are written as 1, above 129
+		// as 2; the "!=" checks stop it rewriting each frame.
 		if(startsCount > 79 && startsCount < 129)
 			
 		{
-		if (PlayerPrefs.GetInt ("arrowclothopen") !=2)
+		if (PlayerPrefs.GetInt ("arrowclothopen") !=1)
 				
 		{
-			PlayerPrefs.SetInt ("bowclothopen", 2);
-			PlayerPrefs.SetInt ("arrowclothopen", 2);
+			PlayerPrefs.SetInt ("bowclothopen", 1);
+			PlayerPrefs.SetInt ("arrowclothopen", 1);
 		}
 		}
-		else if (starscount2 > 129 )
+		else if (startsCount > 129 )
 		
 		{
-			if (PlayerPrefs.GetInt ("arrowclothopen") !=1)
+			if (PlayerPrefs.GetInt ("arrowclothopen") !=2)
 			
 			{
-				PlayerPrefs.SetInt ("bowclothopen", 1);
-				PlayerPrefs.SetInt ("arrowclothopen", 1);
+				PlayerPrefs.SetInt ("bowclothopen", 2);
+				PlayerPrefs.SetInt ("arrowclothopen", 2);
 			}
 		
 		}

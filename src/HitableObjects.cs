@@ -57,9 +57,7 @@ public class HitableObjects : MonoBehaviour {
 	/// </summary>
 	public int calculateScore(float distance)
 	{
-		// Any distance above 0.625 scores 10, which also covers the 0.625–0.65 part of the next
-		// band.
-		if(distance > 0.625f)
+		if(distance > 0.65f)
 		{
 			return 10;
 		}

@@ -12,6 +12,7 @@ public class arrowcontroller : MonoBehaviour {
 		if(PlayerPrefs.GetInt("arrowcloth") == 0){
 			arrows [0] .SetActive (true);
 			arrows [1].SetActive (false);
+			arrows [2].SetActive (false);
 
 		}else if(PlayerPrefs.GetInt("arrowcloth") == 1){
 			arrows [1] .SetActive (true);
@@ -21,6 +22,7 @@ public class arrowcontroller : MonoBehaviour {
 		if(PlayerPrefs.GetInt("arrowcloth") == 2){
 			arrows [2] .SetActive (true);
 			arrows [0].SetActive (false);
+			arrows [1].SetActive (false);
 
 		}
 	}
