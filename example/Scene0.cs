@@ -292,7 +292,6 @@ public static class Scene0 {
 	static level Level (Transform parent, string mode, int number, int distance, GameObject target) {
 		level l = Make(number.ToString(), parent).AddComponent<level>();
 		l.GameMode = mode;
-		l.levelNumber = number;
 		l.distance = distance;
 		l.TargetScore = 250;
 		l.NumberOfArrows = 3;

@@ -68,14 +68,11 @@ public class iTween : MonoBehaviour {
 		} else if (kind == "rotate") {
 			transform.localRotation = startRotation * Quaternion.Euler(0f, 0f, to * eased);
 		} else {
-			Target("onupdatetarget").SendMessage((string)args["onupdate"], t < 1f ? from + (to - from) * eased : to);
+			gameObject.SendMessage((string)args["onupdate"], t < 1f ? from + (to - from) * eased : to);
 		}
 		if (t < 1f) return;
 		Destroy(this);
-		if (args["oncomplete"] != null) Target("oncompletetarget").SendMessage((string)args["oncomplete"]);
-	}
-
-	GameObject Target (string key) {
-		return args[key] == null ? gameObject : (GameObject)args[key];
+		GameObject target = args["oncompletetarget"] == null ? gameObject : (GameObject)args["oncompletetarget"];
+		if (args["oncomplete"] != null) target.SendMessage((string)args["oncomplete"]);
 	}
 }
