@@ -67,7 +67,7 @@ public static class Scene0 {
 			gm.ChallengeButtonsParent[t] = challenge.transform;
 			gm.LevelsParent[t] = Make(mode + "Levels", allLevels.transform).transform;
 			gm.ChallangeParent[t] = Make(mode + "Challenges", allLevels.transform).transform;
-			for (int k = 1; k <= 15; k++) {
+			for (int k = 1; k <= 20; k++) {
 				string number = k.ToString();
 				LevelButton(arcade.transform, number, () => gm.StartGamePlay(number), k == 1, lockSprite, gm.LevelStartsSprites[0]);
 				level l = Level(gm.LevelsParent[t], mode, k, 28 + 2 * k, k == 3 ? sandbag : wheel);
@@ -77,7 +77,7 @@ public static class Scene0 {
 				l.windSpeed = 3f;
 			}
 			// One button more than challenges can open: AssignValuesToLevelButtons indexes them from 1.
-			for (int c = 1; c <= 8; c++) {
+			for (int c = 1; c <= 10; c++) {
 				string number = (100 + c).ToString();
 				LevelButton(challenge.transform, c.ToString(), () => gm.StartGamePlay(number), false, lockSprite, gm.LevelStartsSprites[0]);
 				Level(gm.ChallangeParent[t], mode, 100 + c, 40, wheel).isChallenge = true;

@@ -60,7 +60,7 @@ static class Play {
 	// Saved progress: every arcade level open, then 3 stars a level, arcade first, until stars are given out.
 	public static (string, int)[] Progress (int stars) {
 		List<(string, int)> prefs = new List<(string, int)>();
-		foreach (int n in Enumerable.Range(2, 14).Concat(Enumerable.Range(101, 7))) {
+		foreach (int n in Enumerable.Range(2, 19).Concat(Enumerable.Range(101, 9))) {
 			for (int t = 1; t <= 4; t++) {
 				string key = "GameMode" + t + "Level" + n;
 				prefs.Add((key + "LockStatus", n < 100 ? 1 : 0));
