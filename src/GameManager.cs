@@ -860,6 +860,7 @@ public class GameManager : MonoBehaviour {
 		if (CurrentLevel.HighScore < score) {
 			HighScoreImage.SetActive(true);
 			PlayerPrefs.SetInt(CurrentLevel.GameMode + "Level" + CurrentLevel.name, score);
+			CurrentLevel.HighScore = score;
 		}
 		int finalStarsCount = 0;
 		

@@ -79,6 +79,18 @@ public class RuleTests {
 	}
 
 	[Fact]
+	public void ARestartComparesWithTheHighScoreJustSaved () {
+		Play.Start();
+		Play.WinLevel1();
+		Play.Do("click GameOver/Restart");
+		Assert.Equal("350", Play.Text("HUD/HighScore"));
+		Play.GM.AddScore(260, false);
+		Play.GM.GameOver();
+		Assert.Equal(350, PlayerPrefs.GetInt("GameMode1Level1"));
+		Assert.False(Play.Shown("GameOver/NewHighScore"));
+	}
+
+	[Fact]
 	public void PauseStarsShowTheGoalsReachedSoFar () {
 		Play.Start();
 		Play.Level(1, "Arcade1/1");
