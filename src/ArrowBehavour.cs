@@ -24,7 +24,7 @@ public class ArrowBehavour : MonoBehaviour {
 
 		transform.position = collision.contacts [0].point;
 
-		Destroy (collision.gameObject.GetComponent<Collider> ());
+		Destroy (gameObject.GetComponent<Collider> ());
 
 		// Parenting to the hit object makes the arrow move with it.
 		transform.parent = collision.transform;

@@ -65,10 +65,10 @@ public class CameraControll : MonoBehaviour {
 				float yRot = Input.GetTouch (0).deltaPosition.x * XSensitivity;
 				float xRot = Input.GetTouch(0).deltaPosition.y * YSensitivity;
 				
-				// Rotation builds up in tempRotation, which is never clamped itself. The clamp
-				// applies only to what is shown.
-				tempRotation *= Quaternion.Euler (-xRot, yRot, 0f);
-				transform.localRotation = ClampRotationAround (tempRotation,-30f,20f,-30f,30f);
+				// Rotation builds up in tempRotation, clamped at each step, so a drag back from a
+				// limit turns the view at once.
+				tempRotation = ClampRotationAround (tempRotation * Quaternion.Euler (-xRot, yRot, 0f),-30f,20f,-30f,30f);
+				transform.localRotation = tempRotation;
 			}
 		}
 	}
@@ -105,6 +105,7 @@ public class CameraControll : MonoBehaviour {
 		_sr.stopShakeRotation ();
 		isZoomView = false;
 		transform.rotation = initialRotation;
+		tempRotation = transform.localRotation;
 		player.transform.parent = null;
 		// Puts the player back at a fixed pose and position taken from the scene layout.
 		player.transform.rotation = Quaternion.Euler (0, 270, 0);

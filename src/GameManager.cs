@@ -307,8 +307,10 @@ public class GameManager : MonoBehaviour {
 			case 3: LevelButtons4 = new Transform[LevelsButtonsParent [envCounter].childCount]; 
 				ChallengeButtons4 = new Transform[ChallengeButtonsParent [envCounter].childCount]; break;
 			}
-			// Starts at 1 and looks up child i + 1, so the first child and level "1" are never
-			// read here; level "2" is the first one counted.
+			// Level "1" is read here; the loop starts at 1 and looks up child i + 1, from level "2".
+			level _level1 = LevelsParent [envCounter].FindChild ("1").GetComponent<level> ();
+			startsCount = startsCount + _level1.LevelStars;
+			LevelsButtonsParent [envCounter].FindChild ("1").FindChild ("Stars").GetComponent<Image> ().sprite = LevelStartsSprites [_level1.LevelStars];
 			for (int i=1; i<LevelsButtonsParent[envCounter].childCount; i++) 
 			{
 				// retriving level status from PlayerPrefs

@@ -36,12 +36,12 @@ public class PlayerBehavour : MonoBehaviour {
 		if(_CC.isZoomView && _GM.isPaused == false){
 			
 			// Aim ray is re-cast every frame while zoomed. Wind bends it along z by windSpeed/45,
-			// so windSpeed 4.5 adds 0.1. Only rays of 100 units or less update the hit that Recoil
-			// receives on release.
+			// so windSpeed 4.5 adds 0.1. Only a ray that meets a collider within 100 units fills the
+			// hit that Recoil receives; a release while it meets nothing shoots no arrow.
 			if (Physics.Raycast(leftHandArrow.position, leftHandArrow.forward +new Vector3(0,0,_GM.windSpeed/45f), out hit, 100)){
 			}
 			
-			if(Input.GetKeyUp(KeyCode.Mouse0)){
+			if(Input.GetKeyUp(KeyCode.Mouse0) && hit.transform != null){
 				Recoil(hit);
 			}
 			

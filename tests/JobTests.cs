@@ -8,11 +8,12 @@ public class JobTests {
 
 	[Fact]
 	public void MenuShowsSavedLocksAndStars () {
-		Play.Start(("GameMode1Level2LockStatus", 1), ("GameMode1Level2Stars", 2), ("GameMode1Level3LockStatus", 1),
-			("GameMode1Level3Stars", 1), ("GameMode1Level101LockStatus", 0), ("GameMode1Level101Stars", 3));
-		Assert.Equal("   6", Play.Text("Menu/Terrains/Stars"));
+		Play.Start(("GameMode1Level1LockStatus", 0), ("GameMode1Level1Stars", 3), ("GameMode1Level2LockStatus", 1), ("GameMode1Level2Stars", 2),
+			("GameMode1Level3LockStatus", 1), ("GameMode1Level3Stars", 1), ("GameMode1Level101LockStatus", 0), ("GameMode1Level101Stars", 3));
+		Assert.Equal("   9", Play.Text("Menu/Terrains/Stars"));
 		Assert.True(Play.Shown("Menu/Terrains/Terrain2/Lock"));
 		Play.Do("click Menu/Terrains/Terrain1");
+		Assert.Equal("Stars3", Play.Sprite("Menu/Levels/Arcade1/1/Stars"));
 		Assert.Equal("Stars2", Play.Sprite("Menu/Levels/Arcade1/2/Stars"));
 		Assert.False(Play.Shown("Menu/Levels/Arcade1/2/LockImage"));
 		Assert.True(Play.Shown("Menu/Levels/Arcade1/4/LockImage"));
@@ -56,6 +57,9 @@ public class JobTests {
 		Transform arrow = GameObject.Find("Hitable").transform.FindChild("LeftHandArrow");
 		Assert.Equal(60.01f, arrow.position.x, 2);
 		Assert.True(arrow.position.z > 65.2f);
+		// The next arrow's aim starts again from the reset view.
+		Play.Do("wait 2.1", "drag 0.01 0");
+		Assert.InRange(camera.transform.localRotation.y, 0f, 0.001f);
 	}
 
 	[Fact]
@@ -244,6 +248,8 @@ public class MoreJobTests {
 		Assert.Equal("Hitable", arrow.parent.name);
 		Assert.Equal(60.01f, arrow.position.x, 3);
 		Assert.Null(arrow.GetComponent<Rigidbody>());
+		Assert.Null(arrow.GetComponent<Collider>());
+		Assert.NotNull(arrow.parent.GetComponent<Collider>());
 		Assert.True(Play.GM._CC.isZoomView);
 		Play.Do("wait 1");
 		Assert.False(Play.GM._CC.isZoomView);
