@@ -743,7 +743,12 @@ public class GameManager : MonoBehaviour {
 				windDirectionImage.sprite = windDirectionSprites[1];
 		}
 		else 
+		{
+			// A level without wind has none, whatever the level before it rolled.
+			windSpeed = 0;
+			WindSpeedText.text = windSpeed.ToString ("0.0");
 			WindSpeedText.transform.GetComponent<Animator> ().enabled = false;
+		}
 		
 	}
 

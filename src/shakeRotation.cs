@@ -14,8 +14,9 @@ public class shakeRotation : MonoBehaviour {
 	}
 	
 	public void stopShakeRotation(){
-		// Call only after doShakeRotation, because shake is null until then.
-		shake.StartFadeOut(1f);
+		// shake is null until the first doShakeRotation, as after a restart during the first zoom.
+		if(shake!=null)
+			shake.StartFadeOut(1f);
 	}
 	
 	void LateUpdate () {

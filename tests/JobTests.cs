@@ -151,6 +151,9 @@ public class JobTests {
 		Assert.Single(GameObject.FindGameObjectsWithTag("TargetObject"));
 		Play.Do("click HUD/PauseMenu/PauseButton", "click HUD/PauseMenu/Panel/Menu", "wait 0.2", "click Menu/Terrains/Terrain1");
 		Assert.False(Play.Shown("Menu/Levels/Arcade1/2/LockImage"));
+		// A restart during the first zoom after the scene loads.
+		Play.Do("click Menu/Levels/Arcade1/2", "click HUD/PauseMenu/PauseButton", "click HUD/PauseMenu/Panel/Restart", "wait 1.2", "release");
+		Assert.Equal("2", Play.Text("HUD/Arrows"));
 	}
 
 	[Fact]

@@ -158,6 +158,8 @@ public class RuleTests {
 			right |= gm.windSpeed >= 0;
 		}
 		Assert.True(left && right);
+		gm.nextLevelLoad();
+		Assert.Equal(0f, gm.windSpeed);
 	}
 
 	[Fact]
