@@ -153,13 +153,13 @@ public class SoundManager : MonoBehaviour {
                		 "to",1f,
 					"time",4f,
 					"easetype",iTween.EaseType.easeInQuint,
-					"onupdate","timeScaleCallBacl",
+					"onupdate","ambiencePitchCallBack",
 					"ignoretimescale",true));
 	}
 	/// <summary>
-	/// Reached by name through iTween's "onupdate" string, so the name must stay as it is.
+	/// Reached by name through iTween's "onupdate" string above, so the two names must match.
 	/// </summary>
-	void timeScaleCallBacl(float value){
+	void ambiencePitchCallBack(float value){
 		for(int i =0; i <ambience.Length ; i++){
 			ambience[i].pitch = value;
 		}
