@@ -16,14 +16,15 @@ public class FollowCamera : MonoBehaviour {
 	public Text arrowcount;
 
 
-	int r;
-	 bool arrowcontroller=true;
+	int offsetIndex;
+	 bool canFollowAhead=true;
 	// Use this for initialization
 	void Start () {
 
-		// r picks one of eight offsets, so campositionvalues must hold at least eight entries.
-		r = Random.Range (0, 8);
-		print (r);
+		// offsetIndex picks one of eight offsets, so campositionvalues must hold at least eight
+		// entries.
+		offsetIndex = Random.Range (0, 8);
+		print (offsetIndex);
 	}
 
 	void OnEnable(){
@@ -33,7 +34,7 @@ public class FollowCamera : MonoBehaviour {
 		// threshold of 4.
 		transform.position = new Vector3(91.3f,transform.position.y+5f,transform.position.z);
 		Debug.Log ("chaging position");
-		r = Random.Range (0, 8);
+		offsetIndex = Random.Range (0, 8);
 
 	}
 
@@ -50,14 +51,14 @@ public class FollowCamera : MonoBehaviour {
 		if (transform.position.y > 4f) {
 
 			// When the arrow count reads "0", the camera uses a tighter path. Once x goes below
-			// 84, arrowcontroller stays false and the first path is never used again.
+			// 84, canFollowAhead stays false and the first path is never used again.
 			if(arrowcount.text!="0")
-				transform.position = new Vector3 (followObject.position.x+1f, followObject.position.y, followObject.position.z+campositionvalues[r]);
+				transform.position = new Vector3 (followObject.position.x+1f, followObject.position.y, followObject.position.z+campositionvalues[offsetIndex]);
 			else
 			{
 				if(transform.position.x>84f)
 				{
-					if(arrowcontroller)
+					if(canFollowAhead)
 					{
 				
 						transform.position = new Vector3 (followObject.position.x+-0.3f, followObject.position.y, followObject.position.z+0.5f);
@@ -67,7 +68,7 @@ public class FollowCamera : MonoBehaviour {
 				}
 				else if(transform.position.x<84f){
 
-					arrowcontroller=false;
+					canFollowAhead=false;
 					transform.position = new Vector3 (followObject.position.x, followObject.position.y, followObject.position.z+0.5f);
 				
 				Debug.Log("here2");
