@@ -315,9 +315,7 @@ public class GameManager : MonoBehaviour {
 			{
 				// retriving level status from PlayerPrefs
 				
-				int j = i + 1;
-				
-				level _level = LevelsParent [envCounter].FindChild (j.ToString ()).GetComponent<level> ();
+				level _level = LevelsParent [envCounter].FindChild ((i +1).ToString ()).GetComponent<level> ();
 				
 				startsCount = startsCount + _level.LevelStars;
 				
